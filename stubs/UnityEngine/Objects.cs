@@ -37,7 +37,6 @@ namespace UnityEngine
 
 		public Transform transform => gameObject.transform;
 		public AudioSource audio => gameObject.GetComponent<AudioSource> ();
-		public Renderer renderer => gameObject.renderer;
 		public HingeJoint hingeJoint => gameObject.GetComponent<HingeJoint> ();
 
 		internal Component Copy ()
