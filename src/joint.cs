@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Adds a hinge on each cube hit, up to two; later hits rebind the last hinge.
+/// Adds a hinge on each cube hit, up to two; later hits rebind the first hinge left.
 /// </summary>
 public class joint : MonoBehaviour {
     public int isAttached;
@@ -23,31 +23,36 @@ public class joint : MonoBehaviour {
     {
         if (collision.gameObject.name == "cube2(Clone)")
         {
+            HingeJoint hinge = hingeJoint;
             if (isAttached < 2)
             {
                 // Once the cap is reached, hits only retarget the existing hinge instead of adding
                 // more.
-                gameObject.AddComponent("HingeJoint");
-                hingeJoint.connectedBody = collision.rigidbody;
+                hinge = (HingeJoint)gameObject.AddComponent("HingeJoint");
+                hinge.connectedBody = collision.rigidbody;
                 isAttached++;
             }
             else
             {
-                hingeJoint.connectedBody = collision.rigidbody;
+                // Every hinge has broken off, so there is none left to retarget.
+                if (hinge == null)
+                    return;
+                hinge.connectedBody = collision.rigidbody;
             }
             
             // JointLimits is a struct, so the copy is edited and assigned back at the end.
-            limits = hingeJoint.limits;
+            limits = hinge.limits;
             limits.min = -10;
             limits.max = 10;
 
             // Break thresholds grow as the body gets lower; at y = -1 force is 1100 and torque
             // 190.
-            hingeJoint.breakForce = 500-transform.position.y*600;
-            hingeJoint.breakTorque = 90-transform.position.y*100;
-            hingeJoint.axis = new Vector3(1,1,1);
+            hinge.breakForce = 500-transform.position.y*600;
+            hinge.breakTorque = 90-transform.position.y*100;
+            hinge.axis = new Vector3(1,1,1);
 
-            hingeJoint.limits = limits;
+            hinge.limits = limits;
+            hinge.useLimits = true;
         }
     }
 }

@@ -26,27 +26,32 @@ public class joint1 : MonoBehaviour
     {
         if (collision.gameObject.name == "cube2(Clone)")
         {
+            HingeJoint hinge = hingeJoint;
             if (isAttached < 10)
             {
-                gameObject.AddComponent("HingeJoint");
-                hingeJoint.connectedBody = collision.rigidbody;
+                hinge = (HingeJoint)gameObject.AddComponent("HingeJoint");
+                hinge.connectedBody = collision.rigidbody;
                 isAttached++;
             }
             else
             {
-                hingeJoint.connectedBody = collision.rigidbody;
+                // Every hinge has broken off, so there is none left to retarget.
+                if (hinge == null)
+                    return;
+                hinge.connectedBody = collision.rigidbody;
             }
 
-            limits = hingeJoint.limits;
+            limits = hinge.limits;
             limits.min = -10;
             limits.max = 10;
 
             // At y = -1 the break force is 160 and the torque is 45.
-            hingeJoint.breakForce = 110 - transform.position.y * 50;
-            hingeJoint.breakTorque = 25 - transform.position.y * 20;
-            hingeJoint.axis = new Vector3(1, 1, 1);
+            hinge.breakForce = 110 - transform.position.y * 50;
+            hinge.breakTorque = 25 - transform.position.y * 20;
+            hinge.axis = new Vector3(1, 1, 1);
 
-            hingeJoint.limits = limits;
+            hinge.limits = limits;
+            hinge.useLimits = true;
         }
     }
 }

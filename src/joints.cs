@@ -30,6 +30,9 @@ public class joints : MonoBehaviour {
 
             // Counts every sphere hit, not only the hits that create a hinge.
             isAttached++;
+            // Once the hinge has broken off there is nothing left to set.
+            if (hingeJoint == null)
+                return;
             limits = hingeJoint.limits;
             hingeJoint.breakForce = 30;
             hingeJoint.breakTorque = 5;
@@ -37,6 +40,7 @@ public class joints : MonoBehaviour {
             limits.max = 45;
 
             hingeJoint.limits = limits;
+            hingeJoint.useLimits = true;
         }
     }
 }

@@ -217,10 +217,19 @@ public class GameTests : IDisposable
 		Do ("hit spere(Clone) cube2(Clone)", "hit spere(Clone) cube2(Clone)", "hit spere(Clone) cube2(Clone)");
 		HingeJoint[] hinges = green.components.OfType<HingeJoint> ().ToArray ();
 		Assert.Equal (2, hinges.Length);
-		Assert.All (hinges, h => Assert.Equal ((red.GetComponent<Rigidbody> (), -10f, 10f), (h.connectedBody, h.limits.min, h.limits.max)));
+		Assert.All (hinges, h => Assert.Equal ((red.GetComponent<Rigidbody> (), -10f, 10f, true), (h.connectedBody, h.limits.min, h.limits.max, h.useLimits)));
+		// The engine removes a hinge that breaks; a later hit then finds none to retarget.
+		green.components.RemoveAll (c => c is HingeJoint);
+		Do ("hit spere(Clone) cube2(Clone)");
+		Throw (5);
+		Do ("hit cube2(Clone) cube2(Clone)", "hit cube2(Clone) cube2(Clone)");
+		Assert.All (red.components.OfType<HingeJoint> (), h => Assert.Equal ((red.GetComponent<Rigidbody> (), true), (h.connectedBody, h.useLimits)));
 		Do ("hit spere_2(Clone) spere(Clone)", "hit spere_2(Clone) spere(Clone)");
-		HingeJoint hinge = Assert.Single (GameObject.Find ("spere_2(Clone)").components.OfType<HingeJoint> ());
-		Assert.Equal ((green.GetComponent<Rigidbody> (), -45f, 45f), (hinge.connectedBody, hinge.limits.min, hinge.limits.max));
+		GameObject target = GameObject.Find ("spere_2(Clone)");
+		HingeJoint hinge = Assert.Single (target.components.OfType<HingeJoint> ());
+		Assert.Equal ((green.GetComponent<Rigidbody> (), -45f, 45f, true), (hinge.connectedBody, hinge.limits.min, hinge.limits.max, hinge.useLimits));
+		target.components.Remove (hinge);
+		Do ("hit spere_2(Clone) spere(Clone)");
 		Do ("hit cube2(Clone) cube(Clone)");
 		Assert.Equal (Color.red, cube.renderer.material.color);
 		Assert.Equal (50, cube.GetComponent<Rigidbody> ().drag);

@@ -67,8 +67,8 @@ namespace UnityEngine
 		public Transform transform => (Transform)components [0];
 		public Renderer renderer => GetComponent<Renderer> ();
 
-		/// <summary>The newest component of that type, so a script that adds one goes on to set that one.</summary>
-		public T GetComponent<T> () where T : Component => components.OfType<T> ().LastOrDefault ();
+		/// <summary>The first component of that type, as in the engine.</summary>
+		public T GetComponent<T> () where T : Component => components.OfType<T> ().FirstOrDefault ();
 
 		public T AddComponent<T> () where T : Component, new() => (T)Add (new T ());
 
@@ -134,6 +134,7 @@ namespace UnityEngine
 	{
 		public Rigidbody connectedBody;
 		public JointLimits limits;
+		public bool useLimits;
 		public float breakForce;
 		public float breakTorque;
 		public Vector3 axis;
