@@ -69,10 +69,10 @@ public class shoot : MonoBehaviour
 			Application.Quit ();
 		}
 		
-		// Runs every frame once lives are gone. The sumed flag makes SumScore take this round's
-		// score exactly once; reSET and the end-screen ranking button clear it so the next round
-		// is added again.
-		if (_LifeLeft.lifeLeft <= 0)
+		// Runs every frame once lives are gone in play. The sumed flag makes SumScore take this
+		// round's score exactly once; reSET and the end-screen ranking button clear it so the next
+		// round is added again.
+		if (_LifeLeft.lifeLeft <= 0 && scene1)
 		{
 			if (HighestScore <= Score) {
 				HighestScore = Score;
@@ -376,7 +376,7 @@ public class shoot : MonoBehaviour
 					scene1 = scene1;
 				}
 				
-				GUI.Box (new Rect (Screen.width * 0.22f * Xxishu, 0, Screen.width * 0.58f + Screen.width * Xxishu, Screen.height * 0.03f), string.Empty, "GameMid");
+				GUI.Box (new Rect (Screen.width * 0.22f * Xxishu, 0, Screen.width * 0.58f + Screen.width * 0.22f * (1 - Xxishu), Screen.height * 0.03f), string.Empty, "GameMid");
 				GUI.Box (new Rect (Screen.width * 0.715f, 0, Screen.width * 0.285f, Screen.height / (15)), Score.ToString (), "SCORE");
 				
 				// Each remaining life count 0..10 has its own bar style; a value outside that
