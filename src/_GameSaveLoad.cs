@@ -119,22 +119,19 @@ public class _GameSaveLoad : MonoBehaviour {
 	public string UTF8ByteArrayToString(byte[] characters) 
 	{
 		UTF8Encoding encoding = new UTF8Encoding();
-		string constructedString = encoding.GetString(characters);
-		return (constructedString);
+		return encoding.GetString(characters);
 	}
 
 	// Convert a string to utf8 byte array
 	public byte[] StringToUTF8ByteArray(string pXmlString)
 	{
 		UTF8Encoding encoding = new UTF8Encoding();
-		byte[] byteArray = encoding.GetBytes(pXmlString);
-		return byteArray;
+		return encoding.GetBytes(pXmlString);
 	}
 	
 	// Here we serialize our UserData object of myData
 	public string SerializeObject(object pObject)
 	{
-		string XmlizedString = null;
         MemoryStream memoryStream = new MemoryStream();
         XmlSerializer xs = new XmlSerializer(typeof(UserData));
         // The writer emits UTF-8, so the bytes are decoded with UTF-8 below to keep the text
@@ -142,18 +139,15 @@ public class _GameSaveLoad : MonoBehaviour {
         XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
         // convert the type of this data into XML
         xs.Serialize(xmlTextWriter, pObject);
-        // convert this XLM data to string
-        memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
+        // convert this XML data to string
 		// ToArray returns the whole buffer regardless of the stream position.
-		XmlizedString = UTF8ByteArrayToString(memoryStream.ToArray());
-        return XmlizedString;
+		return UTF8ByteArrayToString(memoryStream.ToArray());
 	}
     // Here we Deserialize our xml string back to UserData object of myData
     public object DeserializeObject(string pXmlizedString)
 	{
         XmlSerializer xs = new XmlSerializer(typeof(UserData));
         MemoryStream memoryStream = new MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-        XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
         XmlTextReader xmlTextReader = new XmlTextReader(memoryStream);
         // A null resolver stops the reader from fetching external entities or DTDs while parsing
         // the file.
@@ -163,18 +157,9 @@ public class _GameSaveLoad : MonoBehaviour {
 
     public void CreateXML()
     {
-        StreamWriter writer;
-        // CreateText truncates an existing file or creates a new one, so both branches below
-        // overwrite.
+        // CreateText truncates an existing file or creates a new one.
         FileInfo t = new FileInfo(_FileName);
-        if (!t.Exists)
-        {
-            writer = t.CreateText();
-        }
-        else
-        {
-            writer = t.CreateText();
-        }
+        StreamWriter writer = t.CreateText();
         writer.Write(_data);
         writer.Close();
     }
@@ -189,9 +174,8 @@ public class _GameSaveLoad : MonoBehaviour {
             return;
         }
         StreamReader r = File.OpenText(_FileName);
-        string _info = r.ReadToEnd();
+        _data = r.ReadToEnd();
         r.Close();
-        _data = _info;
     }
 
     // I serialize the values as string and put into xml
@@ -203,7 +187,7 @@ public class _GameSaveLoad : MonoBehaviour {
         // assign values from xml to myData.demoData   
         LoadXML();
         // if there is saved file
-        if (_data.ToString() != string.Empty)
+        if (_data != string.Empty)
         {   // We get our UserData myData from our xml file
             // Replaces myData with a new object, so the array made in Start is discarded on every
             // load.
