@@ -27,7 +27,6 @@ public class TP_Camera : MonoBehaviour {
 	void Update () {
 
 		if (rotPad.position.x == 0f) {
-			transform.rotation = transform.rotation;
 			startPad = 0;
 		}
 		else

@@ -76,14 +76,10 @@ public class shoot : MonoBehaviour
 		{
 			if (HighestScore <= Score) {
 				HighestScore = Score;
-			} else {
-				HighestScore = HighestScore;
 			}
 			
 			if (sumed == false) {
 				SumScore += Score;
-				sumed = true;
-			} else {
 				sumed = true;
 			}
 		}
@@ -373,7 +369,6 @@ public class shoot : MonoBehaviour
 					}
 					// Restart keeps the player in play; scene1 is left as it is, and level 3's
 					// extra figures are shown again because reSET hides them.
-					scene1 = scene1;
 				}
 				
 				GUI.Box (new Rect (Screen.width * 0.22f * Xxishu, 0, Screen.width * 0.58f + Screen.width * 0.22f * (1 - Xxishu), Screen.height * 0.03f), string.Empty, "GameMid");
@@ -481,8 +476,6 @@ public class shoot : MonoBehaviour
 					if (GUI.Button (new Rect (Screen.width * 0.460f, Screen.height * 0.50f, Screen.width * 0.2f * Xxishu, Screen.width * 0.2f), string.Empty, "reSet")) {
 						reSET();
 						audio.PlayOneShot (wwSound [0]);
-						
-						scene1 = scene1;
 					}
 					
 					if (GUI.Button (new Rect (Screen.width * 0.210f, Screen.height * 0.5f, Screen.width * 0.2f * Xxishu, Screen.width * 0.2f), string.Empty, "goHome")) {
@@ -529,12 +522,10 @@ public class shoot : MonoBehaviour
 		GOR = 0;
 		Score = 0;
 		_LifeLeft.lifeLeft = 10;
-		HighestScore = HighestScore;
 		SceneNum = 0;				
 		sumed = false;
 		
 		_LifeLeft.isDead = false;
-		sumed = false;
 		isGuZhang=0;
 		// The rotate pad is turned off because Update refuses taps while it is active, which would
 		// otherwise block firing after a restart.
