@@ -4,14 +4,14 @@ public class Program : MonoBehaviour
 {
     public static bool isCounted;
     public static bool isXML;
-    public static int[] one;
+    public static int[] bestScores;
     public int[] nine;
 
     // Use this for initialization
     void Start () {
         isCounted = false;
         isXML = true;
-        one = new int[9];
+        bestScores = new int[9];
         nine = new int[9];
     }
 
@@ -22,22 +22,22 @@ public class Program : MonoBehaviour
         if (_LifeLeft.isDead && !isCounted)
         {
             isXML = true;
-            // After an ascending sort one[0] is the lowest score, so a new score replaces only the
-            // worst entry.
-            System.Array.Sort(one);
-            if (shoot.Score > one[0])
+            // After an ascending sort bestScores[0] is the lowest score, so a new score replaces only
+            // the worst entry.
+            System.Array.Sort(bestScores);
+            if (shoot.Score > bestScores[0])
             {
-                one[0] = shoot.Score;
+                bestScores[0] = shoot.Score;
             }
             // Sorted again and reversed so the list is highest first, e.g. {3,9,5} becomes
             // {9,5,3}.
-            System.Array.Sort(one);
-            System.Array.Reverse(one);
-            for (int i = 0; i < one.Length; i++)
+            System.Array.Sort(bestScores);
+            System.Array.Reverse(bestScores);
+            for (int i = 0; i < bestScores.Length; i++)
             {
-                // Assumes EQMStoreData has at least as many slots as one (nine).
-                _GameSaveLoad.myData._iUser.EQMStoreData[i] = one[i];
-                nine[i] = one[i];
+                // Assumes EQMStoreData has at least as many slots as bestScores (nine).
+                _GameSaveLoad.myData._iUser.EQMStoreData[i] = bestScores[i];
+                nine[i] = bestScores[i];
             }
             isCounted = true;
         }

@@ -87,9 +87,9 @@ public class _GameSaveLoad : MonoBehaviour {
             // The file is rewritten every frame while dead, not once per death.
             if (_LifeLeft.isDead)
             {
-                // Copies up to Program.one.Length entries; ScoreList and EQMStoreData must be at
-                // least that long.
-                for (i = 0; i < Program.one.Length; ++i)
+                // Copies up to Program.bestScores.Length entries; ScoreList and EQMStoreData must be
+                // at least that long.
+                for (i = 0; i < Program.bestScores.Length; ++i)
                 {
                     shoot.ScoreList[i] = myData._iUser.EQMStoreData[i];
                 }
@@ -103,7 +103,7 @@ public class _GameSaveLoad : MonoBehaviour {
                 loadDataToplayer();
                 // the the data from the xml is stored in "_data", at this stage, we should put all these values
                 // into any type of container for later reference
-                for (i = 0; i < Program.one.Length; ++i)
+                for (i = 0; i < Program.bestScores.Length; ++i)
                 {
                     shoot.ScoreList[i] = myData._iUser.EQMStoreData[i];
                     Debug.Log(myData._iUser.EQMStoreData[i]);
@@ -192,9 +192,9 @@ public class _GameSaveLoad : MonoBehaviour {
             // Replaces myData with a new object, so the array made in Start is discarded on every
             // load.
             myData = (UserData)DeserializeObject(_data);
-            // Program.one and myData now share one array, so sorting one also reorders the stored
-            // data.
-            Program.one = myData._iUser.EQMStoreData;
+            // Program.bestScores and myData now share one array, so sorting bestScores also reorders
+            // the stored data.
+            Program.bestScores = myData._iUser.EQMStoreData;
         }
     }
 
